@@ -33,6 +33,6 @@ public abstract class GimliContext<TContext> : DataAccessorSnakeCaseDbContext
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
         base.OnModelCreating(modelBuilder);
-        modelBuilder.ApplyConfigurationsFromAssembly(GetType().Assembly);
+        modelBuilder.ApplyConfigurationsFromAssembly(typeof(GimliContext<TContext>).Assembly);
     }
 }

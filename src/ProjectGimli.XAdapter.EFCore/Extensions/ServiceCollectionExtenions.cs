@@ -18,6 +18,7 @@ namespace ProjectGimli.XAdapter.Extensions
             return services
                 .AddScoped<IItemRepository, ItemRepository>()
                 .AddScoped<ICountableItemRepository, CountableItemRepository>()
+                .AddScoped<IPackableItemRepository, PackableItemRepository>()
                 .AddScoped<IWarehouseRepository, WarehouseRepository>()
                 .AddScoped<ILocationRepository, LocationRepository>()
                 .AddScoped<ITransactionRepository, TransactionRepository>()

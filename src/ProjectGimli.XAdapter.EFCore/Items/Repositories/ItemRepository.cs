@@ -18,7 +18,7 @@ namespace ProjectGimli.XAdapter.EFCore.Items.Repositories
         public Task AddAsync(IItem item)
         {
             var entity = ItemEntity.FromModel(item);
-            return base.UpdateAsync(entity);
+            return base.AddAsync(entity);
         }
 
         public Task UpdateAsync(IItem item)
@@ -31,7 +31,7 @@ namespace ProjectGimli.XAdapter.EFCore.Items.Repositories
         {
             var query = getItemsQuery as GetItemsQuery
                 ?? throw new ArgumentException("Invalid query type", nameof(getItemsQuery));
-            var result = await GetAsync(query);
+            var result = await base.GetAsync(query);
             if (result == null || !result.Any())
                 return Array.Empty<IItem>();    
             return result.Select(e => e.ToModel()).ToArray();

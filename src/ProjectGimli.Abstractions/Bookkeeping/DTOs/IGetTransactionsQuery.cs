@@ -1,0 +1,6 @@
+namespace ProjectGimli.Abstractions.Bookkeeping.DTOs;
+
+public interface IGetTransactionsQuery
+{
+    Guid BusinessId { get; }
+}

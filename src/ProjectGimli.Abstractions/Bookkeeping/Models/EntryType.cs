@@ -1,0 +1,7 @@
+namespace ProjectGimli.Abstractions.Bookkeeping.Models;
+
+public enum EntryType
+{
+    Debit = 1,
+    Credit = -1
+}

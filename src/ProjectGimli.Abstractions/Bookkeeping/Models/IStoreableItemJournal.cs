@@ -1,0 +1,5 @@
+namespace ProjectGimli.Abstractions.Bookkeeping.Models;
+
+public interface IStoreableItemJournal
+{
+}

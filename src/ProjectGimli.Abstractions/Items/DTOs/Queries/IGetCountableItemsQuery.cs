@@ -1,0 +1,5 @@
+namespace ProjectGimli.Abstractions.Items.DTOs.Queries;
+
+public interface IGetCountableItemsQuery : IGetItemsQuery
+{
+}

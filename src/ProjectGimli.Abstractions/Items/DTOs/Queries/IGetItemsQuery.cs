@@ -1,0 +1,6 @@
+namespace ProjectGimli.Abstractions.Items.DTOs.Queries;
+
+public interface IGetItemsQuery
+{
+    Guid BusinessId { get; }
+}

@@ -1,0 +1,6 @@
+namespace ProjectGimli.Abstractions.Items.Models;
+
+public interface ICountableItem : IItem
+{
+    Dictionary<Guid, decimal> QuantityPerWarehouse { get; }
+}

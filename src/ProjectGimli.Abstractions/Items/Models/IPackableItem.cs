@@ -1,0 +1,6 @@
+namespace ProjectGimli.Abstractions.Items.Models;
+
+public interface IPackableItem : IItem
+{
+    IEnumerable<IPackage> Packages { get; }
+}

@@ -1,0 +1,7 @@
+using ProjectGimli.Abstractions.Bookkeeping.Models;
+
+namespace ProjectGimli.Impl.Bookkeeping.Models;
+
+public class StoreableItemJournal : IStoreableItemJournal
+{
+}

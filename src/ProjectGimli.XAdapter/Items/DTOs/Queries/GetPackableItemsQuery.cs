@@ -1,0 +1,17 @@
+using Melrinix.X.Common.Core.DTOs.Queries;
+using ProjectGimli.Abstractions.Items.DTOs.Queries;
+using ProjectGimli.XAdapter.Items.Entities;
+
+namespace ProjectGimli.XAdapter.Items.DTOs.Queries;
+
+public class GetPackableItemsQuery : IGetPackableItemsQuery, IQuery<PackableItemEntity>
+{
+    public Guid BusinessId { get; set; }
+
+    public IQueryable<PackableItemEntity> Apply(IQueryable<PackableItemEntity> query)
+    {
+        return query
+            .Where(x => x.BusinessId == BusinessId && !x.IsDeleted)
+            .OrderBy(x => x.CreatedAt);
+    }
+}

@@ -1,0 +1,11 @@
+namespace ProjectGimli.XAdapter.Warehouses.Entities;
+
+public class LocationEntity
+{
+    public Guid Id { get; set; }
+    public Guid BusinessId { get; set; }
+    public string Name { get; set; } = string.Empty;
+    public Guid? ParentId { get; set; }
+    public DateTime CreatedAt { get; set; }
+    public bool IsDeleted { get; set; }
+}

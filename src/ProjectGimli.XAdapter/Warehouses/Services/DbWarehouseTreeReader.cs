@@ -1,0 +1,5 @@
+namespace ProjectGimli.XAdapter.Warehouses.Services;
+
+public class DbWarehouseTreeReader
+{
+}
