@@ -27,10 +27,12 @@ public class BookkeepingTests : DatabaseTest
             new Entry { PrincipleId = bolt.Id, WarehouseId = to, Amount = 4, Type = EntryType.Debit },
             new Entry { PrincipleId = box.Id, WarehouseId = to, Amount = 2, Type = EntryType.Debit }));
         await transactions.SaveChangesAsync();
+        transactions.Add(Transaction(new Entry { PrincipleId = bolt.Id, WarehouseId = from, Amount = 1, Type = EntryType.Credit }));
+        await transactions.SaveChangesAsync();
 
         var bolts = (await Get<ICountableItemRepository>().FindAsync(bolt.Id))!.QuantityPerWarehouse;
         var boxes = (await Get<IPackableItemRepository>().FindAsync(crate.Id))!.Packages.Single().QuantityPerWarehouse;
-        Assert.Equal((6m, 4m, 2m), (bolts[from], bolts[to], boxes[to]));
+        Assert.Equal((5m, 4m, 2m), (bolts[from], bolts[to], boxes[to]));
     }
 
     [Fact]

@@ -23,6 +23,21 @@ public class TransactionRepository : CRRepository<TransactionEntity, Guid>, ITra
 
         base.Add(transactionEntity);
 
+        var principleIds = entryEntities.Select(x => x.PrincipleId).ToArray();
+        var countableItems = this.DataAccessor.GetDataQuery<CountableItemEntity, Guid>().Where(x => principleIds.Contains(x.Id)).ToDictionary(x => x.Id);
+        var packages = this.DataAccessor.GetDataQuery<PackageEntity, Guid>().Where(x => principleIds.Contains(x.Id)).ToDictionary(x => x.Id);
+
+        foreach (var entry in entryEntities)
+        {
+            var quantities = countableItems.GetValueOrDefault(entry.PrincipleId)?.QuantityPerWarehouse
+                ?? packages.GetValueOrDefault(entry.PrincipleId)?.QuantityPerWarehouse;
+
+            if (quantities != null)
+                quantities[entry.WarehouseId] = quantities.GetValueOrDefault(entry.WarehouseId) + entry.Amount * (int)entry.Type;
+        }
+
+        this.DataAccessor.GetDataQuery<CountableItemEntity, Guid>().UpdateRange(countableItems.Values);
+        this.DataAccessor.GetDataQuery<PackageEntity, Guid>().UpdateRange(packages.Values);
         this.DataAccessor.GetDataQuery<EntryEntity, Guid>().AddRange(entryEntities);
     }
 
