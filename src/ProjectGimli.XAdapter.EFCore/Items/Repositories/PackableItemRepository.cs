@@ -32,22 +32,22 @@ public class PackableItemRepository : CRUDRepository<PackableItemEntity, Guid>, 
 
 		var ids = packages.Select(x => x.Id).ToArray();
 
-		var hp = (await DataAccessor
+		var existingIds = (await DataAccessor
 		   .GetDataQuery<PackageEntity, Guid>()
 		   .Where(x => ids.Contains(x.Id))
 		   .Select(x => x.Id)
 		   .ToArrayAsync())
 		  .ToHashSet();
 
-		// for each project id if not exists will be added otherwise updated
-		foreach (var project in item.Packages) {
-			if (hp.Contains(project.Id)) {
+		// for each package id if not exists will be added otherwise updated
+		foreach (var package in item.Packages) {
+			if (existingIds.Contains(package.Id)) {
 				DataAccessor.GetDataQuery<PackageEntity, Guid>().Update(
-					PackageEntity.FromModel(project, item.Id)
+					PackageEntity.FromModel(package, item.Id)
 				);
 			} else {
 				DataAccessor.GetDataQuery<PackageEntity, Guid>().Add(
-					PackageEntity.FromModel(project, item.Id)
+					PackageEntity.FromModel(package, item.Id)
 				);
 			}
 		}
@@ -56,11 +56,11 @@ public class PackableItemRepository : CRUDRepository<PackableItemEntity, Guid>, 
 	}
 
 	public async Task<IPackableItem[]> GetAsync(IGetPackableItemsQuery getItemsQuery) {
-		if (getItemsQuery is not GetPackableItemsQuery _getItemsQuery) {
+		if (getItemsQuery is not GetPackableItemsQuery query) {
 			throw new ArgumentException("Invalid query type", nameof(getItemsQuery));
 		}
 
-		var entities = await base.GetAsync(_getItemsQuery);
+		var entities = await base.GetAsync(query);
 
 		if (entities == null || !entities.Any()) {
 			return Array.Empty<IPackableItem>();
@@ -68,12 +68,12 @@ public class PackableItemRepository : CRUDRepository<PackableItemEntity, Guid>, 
 
 		var itemIds = entities.Select(e => e.Id).ToArray();
 
-		var _packages = await DataAccessor.GetDataQuery<PackageEntity, Guid>()
+		var packagesArray = await DataAccessor.GetDataQuery<PackageEntity, Guid>()
 								 .Where(x => itemIds.Contains(x.ItemId))
 								 .Where(x => !x.IsDeleted)
 								 .ToArrayAsync();
 
-		var packages = _packages
+		var packages = packagesArray
 			 .GroupBy(x => x.ItemId)
 			 .ToDictionary(
 				x => x.Key,
@@ -87,7 +87,7 @@ public class PackableItemRepository : CRUDRepository<PackableItemEntity, Guid>, 
 					   .ToArray();
 	}
 
-	async Task<IPackableItem?> Impl.Items.Repositories.IPackableItemRepository.FindAsync(Guid id) {
+	async Task<IPackableItem?> IPackableItemRepository.FindAsync(Guid id) {
 		var entity = await base.FindAsync(id);
 		if (entity == null) {
 			return null;
